@@ -2,20 +2,19 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-namespace ControlFreak2
+namespace ControlFreak2;
+
+public static class CF2Input
 {
-    public static class CF2Input
+    static readonly Dictionary<KeyCode, int> pressedInFrame = new Dictionary<KeyCode, int>();
+
+    public static void Press(KeyCode key)
     {
-        static readonly Dictionary<KeyCode, int> pressedInFrame = new Dictionary<KeyCode, int>();
+        pressedInFrame[key] = Time.frameCount;
+    }
 
-        public static void Press(KeyCode key)
-        {
-            pressedInFrame[key] = Time.frameCount;
-        }
-
-        public static bool GetKeyDown(KeyCode key)
-        {
-            return pressedInFrame.TryGetValue(key, out int frame) && frame == Time.frameCount;
-        }
+    public static bool GetKeyDown(KeyCode key)
+    {
+        return pressedInFrame.TryGetValue(key, out int frame) && frame == Time.frameCount;
     }
 }

@@ -1,8 +1,7 @@
 // Stand-in for TextMesh Pro's UI text: it holds the string that a script sets.
-namespace TMPro
+namespace TMPro;
+
+public class TextMeshProUGUI : UnityEngine.Component
 {
-    public class TextMeshProUGUI : UnityEngine.Component
-    {
-        public string text = "";
-    }
+    public string text = "";
 }

@@ -1,326 +1,278 @@
-// Stand-in for the Unity engine (UnityEngine, UnityEngine.UI, UnityEngine.SceneManagement): only
-// what the scripts and the start call. It holds one scene of objects, plays frames on a fixed
-// 1/60 s clock and runs timers on game time; there is no renderer, physics or sound.
+// Stand-in for the Unity engine: only what the scripts and the start call. It holds one scene of
+// objects, plays frames on a fixed 1/60 s clock and runs timers on game time; there is no renderer,
+// physics or sound.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 
-namespace UnityEngine
+namespace UnityEngine;
+
+public enum KeyCode
 {
-    public enum KeyCode
+    Pause
+}
+
+public struct Vector3
+{
+    public float x, y, z;
+
+    public override string ToString() => $"({x}, {y}, {z})";
+}
+
+public struct Quaternion
+{
+    // Kept as Euler angles: nothing here composes rotations
+    public Vector3 eulerAngles;
+
+    public static Quaternion Euler(float x, float y, float z) => new Quaternion { eulerAngles = new Vector3 { x = x, y = y, z = z } };
+}
+
+public struct Color
+{
+    public float r, g, b, a;
+
+    public Color(float r, float g, float b, float a = 1)
     {
-        Pause
+        this.r = r;
+        this.g = g;
+        this.b = b;
+        this.a = a;
     }
 
-    public struct Vector3
-    {
-        public float x, y, z;
+    public static Color white => new Color(1, 1, 1);
+    public static Color gray => new Color(0.5f, 0.5f, 0.5f);
 
-        public Vector3(float x, float y, float z)
+    public override string ToString() => $"RGBA({r * 255:0}, {g * 255:0}, {b * 255:0}, {a * 255:0})";
+}
+
+public struct Color32
+{
+    Color color;
+
+    public Color32(byte r, byte g, byte b, byte a)
+    {
+        color = new Color(r / 255f, g / 255f, b / 255f, a / 255f);
+    }
+
+    public static implicit operator Color(Color32 c) => c.color;
+}
+
+public static class Time
+{
+    // Game time, which timeScale slows or stops; the real clock runs on
+    public static float time, timeScale = 1, realtimeSinceStartup;
+    public static int frameCount;
+}
+
+public static class Application
+{
+    public static int targetFrameRate;
+}
+
+public static class Debug
+{
+    public static void Log(object message) => Console.WriteLine(message);
+}
+
+// Kept in a plain file in the working folder, read on first use and written by Save
+public static class PlayerPrefs
+{
+    const string FileName = "PlayerPrefs.txt";
+    static Dictionary<string, string> values;
+
+    static Dictionary<string, string> Values => values ??= File.Exists(FileName)
+        ? File.ReadAllLines(FileName).Select(l => l.Split('=', 2)).ToDictionary(p => p[0], p => p[1])
+        : new Dictionary<string, string>();
+
+    public static int GetInt(string key, int defaultValue = 0) => Values.TryGetValue(key, out string v) && int.TryParse(v, out int i) ? i : defaultValue;
+    public static void SetInt(string key, int value) => Values[key] = value.ToString();
+    public static string GetString(string key, string defaultValue = "") => Values.TryGetValue(key, out string v) ? v : defaultValue;
+    public static void SetString(string key, string value) => Values[key] = value;
+    public static void DeleteAll() => Values.Clear();
+    public static void Save() => File.WriteAllLines(FileName, Values.Select(p => p.Key + "=" + p.Value));
+}
+
+public class Component
+{
+    public GameObject gameObject;
+    public bool enabled = true;
+
+    public Transform transform => gameObject.transform;
+
+    public T GetComponent<T>() => gameObject.GetComponent<T>();
+}
+
+public class Transform : Component
+{
+    public Vector3 position;
+    public Quaternion localRotation;
+}
+
+public class RectTransform : Transform
+{
+}
+
+public class Collider : Component
+{
+}
+
+public class SphereCollider : Collider
+{
+}
+
+public class AudioClip
+{
+    public string name;
+}
+
+public static class AudioSource
+{
+    // No sound device here: the clip is logged
+    public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume) => Debug.Log($"Sound {clip.name} at volume {volume}");
+}
+
+public class Animator : Component
+{
+    public string playing;
+    public readonly Dictionary<string, bool> flags = new Dictionary<string, bool>();
+
+    public void Play(string stateName, int layer) => playing = stateName;
+    public void SetBool(string name, bool value) => flags[name] = value;
+    public bool GetBool(string name) => flags.TryGetValue(name, out bool value) && value;
+}
+
+public class MonoBehaviour : Component
+{
+    internal bool started;
+
+    // Calls a message such as Start or OnTriggerEnter where this script has it
+    internal void Send(string message, params object[] args)
+    {
+        GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(this, args);
+    }
+
+    public void Invoke(string methodName, float time) => Engine.After(time, gameObject, () => Send(methodName));
+
+    public static void Destroy(GameObject obj, float t = 0)
+    {
+        if (t > 0)
         {
-            this.x = x;
-            this.y = y;
-            this.z = z;
+            Engine.After(t, obj, () => Destroy(obj));
         }
-
-        public override string ToString() => $"({x}, {y}, {z})";
-    }
-
-    public struct Quaternion
-    {
-        // Kept as Euler angles: nothing here composes rotations
-        public Vector3 eulerAngles;
-
-        public static Quaternion Euler(float x, float y, float z) => new Quaternion { eulerAngles = new Vector3(x, y, z) };
-    }
-
-    public struct Color
-    {
-        public float r, g, b, a;
-
-        public Color(float r, float g, float b, float a = 1)
+        else
         {
-            this.r = r;
-            this.g = g;
-            this.b = b;
-            this.a = a;
-        }
-
-        public static Color white => new Color(1, 1, 1);
-        public static Color gray => new Color(0.5f, 0.5f, 0.5f);
-
-        public override string ToString() => $"RGBA({r * 255:0}, {g * 255:0}, {b * 255:0}, {a * 255:0})";
-    }
-
-    public struct Color32
-    {
-        Color color;
-
-        public Color32(byte r, byte g, byte b, byte a)
-        {
-            color = new Color(r / 255f, g / 255f, b / 255f, a / 255f);
-        }
-
-        public static implicit operator Color(Color32 c) => c.color;
-    }
-
-    public static class Time
-    {
-        // Game time, which timeScale slows or stops; the real clock runs on
-        public static float time, timeScale = 1, realtimeSinceStartup;
-        public static int frameCount;
-    }
-
-    public static class Application
-    {
-        public static int targetFrameRate;
-    }
-
-    public static class Debug
-    {
-        public static void Log(object message) => Console.WriteLine(message);
-        public static void LogError(object message) => Console.WriteLine("Error: " + message);
-    }
-
-    // Kept in a plain file in the working folder, read on first use and written by Save
-    public static class PlayerPrefs
-    {
-        const string FileName = "PlayerPrefs.txt";
-        static Dictionary<string, string> values;
-
-        static Dictionary<string, string> Values => values ??= File.Exists(FileName)
-            ? File.ReadAllLines(FileName).Select(l => l.Split('=', 2)).ToDictionary(p => p[0], p => p[1])
-            : new Dictionary<string, string>();
-
-        public static int GetInt(string key, int defaultValue = 0) => Values.TryGetValue(key, out string v) && int.TryParse(v, out int i) ? i : defaultValue;
-        public static void SetInt(string key, int value) => Values[key] = value.ToString();
-        public static string GetString(string key, string defaultValue = "") => Values.TryGetValue(key, out string v) ? v : defaultValue;
-        public static void SetString(string key, string value) => Values[key] = value;
-        public static void DeleteAll() => Values.Clear();
-        public static void Save() => File.WriteAllLines(FileName, Values.Select(p => p.Key + "=" + p.Value));
-    }
-
-    public class Component
-    {
-        public GameObject gameObject;
-        public bool enabled = true;
-
-        public Transform transform => gameObject.transform;
-
-        public T GetComponent<T>() => gameObject.GetComponent<T>();
-    }
-
-    public class Transform : Component
-    {
-        public Vector3 position;
-        public Quaternion localRotation;
-    }
-
-    public class RectTransform : Transform
-    {
-    }
-
-    public class Collider : Component
-    {
-    }
-
-    public class SphereCollider : Collider
-    {
-    }
-
-    public class AudioClip
-    {
-        public string name;
-    }
-
-    public class AudioSource : Component
-    {
-        // No sound device here: the clip is logged
-        public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume) => Debug.Log($"Sound {clip.name} at volume {volume}");
-    }
-
-    public class Animator : Component
-    {
-        public string playing;
-        public readonly Dictionary<string, bool> flags = new Dictionary<string, bool>();
-
-        public void Play(string stateName, int layer) => playing = stateName;
-        public void SetBool(string name, bool value) => flags[name] = value;
-        public bool GetBool(string name) => flags.TryGetValue(name, out bool value) && value;
-    }
-
-    public class MonoBehaviour : Component
-    {
-        internal bool started;
-
-        // Calls a message such as Start or OnTriggerEnter where this script has it
-        internal void Send(string message, params object[] args)
-        {
-            GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(this, args);
-        }
-
-        public void Invoke(string methodName, float time) => Engine.After(time, gameObject, () => Send(methodName));
-
-        public static void Destroy(GameObject obj, float t = 0)
-        {
-            if (t > 0)
-            {
-                Engine.After(t, obj, () => Destroy(obj));
-            }
-            else
-            {
-                Engine.Objects.Remove(obj);
-            }
-        }
-    }
-
-    public class GameObject
-    {
-        public string name, tag = "Untagged";
-        public Transform transform;
-        public bool activeSelf { get; private set; } = true;
-        readonly List<Component> components = new List<Component>();
-
-        // A Transform type among the components, such as RectTransform, becomes the transform
-        public GameObject(string name, params Type[] components)
-        {
-            this.name = name;
-            foreach (Type type in components)
-            {
-                Add((Component)Activator.CreateInstance(type));
-            }
-            transform = GetComponent<Transform>() ?? (Transform)Add(new Transform());
-            Engine.Objects.Add(this);
-        }
-
-        public void SetActive(bool value)
-        {
-            bool wasActive = activeSelf;
-            activeSelf = value;
-            if (value && !wasActive)
-            {
-                foreach (MonoBehaviour script in GetComponents<MonoBehaviour>())
-                {
-                    script.Send("OnEnable");
-                }
-            }
-        }
-
-        public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
-        public T[] GetComponents<T>() => components.OfType<T>().ToArray();
-        public T AddComponent<T>() where T : Component, new() => (T)Add(new T());
-
-        Component Add(Component component)
-        {
-            component.gameObject = this;
-            components.Add(component);
-            return component;
-        }
-
-        public static GameObject Find(string name) => Engine.Objects.FirstOrDefault(o => o.activeSelf && o.name == name);
-        public static GameObject[] FindGameObjectsWithTag(string tag) => Engine.Objects.Where(o => o.activeSelf && o.tag == tag).ToArray();
-    }
-
-    // The host's side: the scene's objects, the frame loop, timers and touches
-    public static class Engine
-    {
-        public static readonly List<GameObject> Objects = new List<GameObject>();
-        static readonly List<(float Due, GameObject Owner, Action Run)> timers = new List<(float, GameObject, Action)>();
-
-        internal static void After(float seconds, GameObject owner, Action run) => timers.Add((Time.time + seconds, owner, run));
-
-        internal static void Clear()
-        {
-            Objects.Clear();
-            timers.Clear();
-        }
-
-        // The scripts of the active objects
-        internal static MonoBehaviour[] Scripts() => Objects.Where(o => o.activeSelf).SelectMany(o => o.GetComponents<MonoBehaviour>()).ToArray();
-
-        static bool Live(MonoBehaviour script) => script.gameObject.activeSelf && Objects.Contains(script.gameObject);
-
-        public static void Frame()
-        {
-            MonoBehaviour[] scripts = Scripts();
-            foreach (MonoBehaviour script in scripts.Where(s => !s.started && Live(s)))
-            {
-                script.started = true;
-                script.Send("Start");
-            }
-            foreach (MonoBehaviour script in scripts.Where(Live))
-            {
-                script.Send("Update");
-            }
-            Time.frameCount++;
-            Time.realtimeSinceStartup += 1f / 60;
-            Time.time += Time.timeScale / 60;
-            foreach (var timer in timers.Where(t => t.Due <= Time.time).OrderBy(t => t.Due).ToList())
-            {
-                timers.Remove(timer);
-                // A destroyed object's timers never run
-                if (Objects.Contains(timer.Owner))
-                {
-                    timer.Run();
-                }
-            }
-        }
-
-        // When both are active with their colliders on, each one's scripts get the other's collider
-        public static void Touch(GameObject a, GameObject b)
-        {
-            Collider colliderA = a.GetComponent<Collider>(), colliderB = b.GetComponent<Collider>();
-            if (a.activeSelf && b.activeSelf && colliderA?.enabled == true && colliderB?.enabled == true)
-            {
-                foreach (MonoBehaviour script in a.GetComponents<MonoBehaviour>())
-                {
-                    script.Send("OnTriggerEnter", colliderB);
-                }
-                foreach (MonoBehaviour script in b.GetComponents<MonoBehaviour>())
-                {
-                    script.Send("OnTriggerEnter", colliderA);
-                }
-            }
+            Engine.Objects.Remove(obj);
         }
     }
 }
 
-namespace UnityEngine.UI
+public class GameObject
 {
-    public class Image : Component
+    public string name, tag = "Untagged";
+    public Transform transform;
+    public bool activeSelf { get; private set; } = true;
+    readonly List<Component> components = new List<Component>();
+
+    // A Transform type among the components, such as RectTransform, becomes the transform
+    public GameObject(string name, params Type[] components)
     {
-        public Color color = Color.white;
+        this.name = name;
+        foreach (Type type in components)
+        {
+            Add((Component)Activator.CreateInstance(type));
+        }
+        transform = GetComponent<Transform>() ?? (Transform)Add(new Transform());
+        Engine.Objects.Add(this);
     }
+
+    public void SetActive(bool value)
+    {
+        bool wasActive = activeSelf;
+        activeSelf = value;
+        if (value && !wasActive)
+        {
+            Engine.Send(GetComponents<MonoBehaviour>(), "OnEnable");
+        }
+    }
+
+    public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
+    public T[] GetComponents<T>() => components.OfType<T>().ToArray();
+    public T AddComponent<T>() where T : Component, new() => (T)Add(new T());
+
+    Component Add(Component component)
+    {
+        component.gameObject = this;
+        components.Add(component);
+        return component;
+    }
+
+    public static GameObject Find(string name) => Engine.Objects.FirstOrDefault(o => o.activeSelf && o.name == name);
+    public static GameObject[] FindGameObjectsWithTag(string tag) => Engine.Objects.Where(o => o.activeSelf && o.tag == tag).ToArray();
 }
 
-namespace UnityEngine.SceneManagement
+// The host's side: the scene's objects, the frame loop, timers and touches
+public static class Engine
 {
-    public static class SceneManager
-    {
-        // Filled by the host, in place of the build settings' scene list
-        public static readonly Dictionary<string, Action> Builders = new Dictionary<string, Action>();
+    public static readonly List<GameObject> Objects = new List<GameObject>();
+    static readonly List<(float Due, GameObject Owner, Action Run)> timers = new List<(float, GameObject, Action)>();
 
-        public static void LoadScene(string sceneName)
+    internal static void After(float seconds, GameObject owner, Action run) => timers.Add((Time.time + seconds, owner, run));
+
+    internal static void Clear()
+    {
+        Objects.Clear();
+        timers.Clear();
+    }
+
+    // The scripts of the active objects
+    internal static MonoBehaviour[] Scripts() => Objects.Where(o => o.activeSelf).SelectMany(o => o.GetComponents<MonoBehaviour>()).ToArray();
+
+    static bool Live(MonoBehaviour script) => script.gameObject.activeSelf && Objects.Contains(script.gameObject);
+
+    public static void Frame()
+    {
+        MonoBehaviour[] scripts = Scripts();
+        foreach (MonoBehaviour script in scripts.Where(s => !s.started && Live(s)))
         {
-            if (!Builders.TryGetValue(sceneName, out Action build))
+            script.started = true;
+            script.Send("Start");
+        }
+        foreach (MonoBehaviour script in scripts.Where(Live))
+        {
+            script.Send("Update");
+        }
+        Time.frameCount++;
+        Time.realtimeSinceStartup += 1f / 60;
+        Time.time += Time.timeScale / 60;
+        foreach (var timer in timers.Where(t => t.Due <= Time.time).OrderBy(t => t.Due).ToList())
+        {
+            timers.Remove(timer);
+            // A destroyed object's timers never run
+            if (Objects.Contains(timer.Owner))
             {
-                Debug.LogError($"Scene '{sceneName}' is not registered");
-                return;
+                timer.Run();
             }
-            Debug.Log("Scene " + sceneName);
-            Engine.Clear();
-            build();
-            MonoBehaviour[] scripts = Engine.Scripts();
-            foreach (MonoBehaviour script in scripts)
-            {
-                script.Send("Awake");
-            }
-            foreach (MonoBehaviour script in scripts)
-            {
-                script.Send("OnEnable");
-            }
+        }
+    }
+
+    // When both are active with their colliders on, each one's scripts get the other's collider
+    public static void Touch(GameObject a, GameObject b)
+    {
+        Collider colliderA = a.GetComponent<Collider>(), colliderB = b.GetComponent<Collider>();
+        if (a.activeSelf && b.activeSelf && colliderA?.enabled == true && colliderB?.enabled == true)
+        {
+            Send(a.GetComponents<MonoBehaviour>(), "OnTriggerEnter", colliderB);
+            Send(b.GetComponents<MonoBehaviour>(), "OnTriggerEnter", colliderA);
+        }
+    }
+
+    internal static void Send(MonoBehaviour[] scripts, string message, params object[] args)
+    {
+        foreach (MonoBehaviour script in scripts)
+        {
+            script.Send(message, args);
         }
     }
 }
