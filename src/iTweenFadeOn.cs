@@ -46,6 +46,7 @@ public class iTweenFadeOn : MonoBehaviour
     public void TextofLevel(string Text)
     {
         text.text = Text;
+        PlayerPrefs.SetString("LevelName", Text);
     }
 
 }
