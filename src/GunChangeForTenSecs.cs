@@ -21,7 +21,7 @@ public class GunChangeForTenSecs : MonoBehaviour
             // Disabling the collider stops repeat triggers while the pickup waits to be destroyed.
             Collider.enabled = false;
 
-            Invoke("ReChangeGun", 40);
+            Invoke("ReChangeGun", 10);
 
             Destroy(gameObject, 15);
         }
