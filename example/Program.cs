@@ -1,5 +1,4 @@
-// The start: it does the editor's part, building the scenes' objects in code, and runs a frame
-// after each line typed (the lines are in README.md).
+// The start: it builds the scenes' objects in code and runs a frame after each line typed.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -12,7 +11,7 @@ using UnityEngine.UI;
 public static class Program
 {
     // The loaded scene's buttons: when each can be clicked, and what its onClick calls
-    static readonly Dictionary<string, (Func<bool> CanClick, Action Click)> Buttons = new Dictionary<string, (Func<bool>, Action)>();
+    static readonly Dictionary<string, (Func<bool> CanClick, Action Click)> Buttons = new();
 
     public static void Main()
     {
@@ -69,28 +68,21 @@ public static class Program
         Engine.Frame();
     }
 
+    // Each active object with its colour, text, set Animator flags and turn
     static void Show()
     {
         foreach (GameObject obj in Engine.Objects.Where(o => o.activeSelf))
         {
-            var parts = new List<string> { obj.name };
-            if (obj.GetComponent<Image>() is Image image)
+            Vector3 rotation = obj.transform.localRotation.eulerAngles;
+            object[] parts =
             {
-                parts.Add("colour " + image.color);
-            }
-            if (obj.GetComponent<TextMeshProUGUI>() is TextMeshProUGUI text)
-            {
-                parts.Add($"text \"{text.text}\"");
-            }
-            if (obj.GetComponent<Animator>() is Animator animator)
-            {
-                parts.AddRange(animator.flags.Where(f => f.Value).Select(f => f.Key));
-            }
-            if (!obj.transform.localRotation.eulerAngles.Equals(default(Vector3)))
-            {
-                parts.Add("rotation " + obj.transform.localRotation.eulerAngles);
-            }
-            Console.WriteLine(string.Join(", ", parts));
+                obj.name,
+                obj.GetComponent<Image>()?.color,
+                obj.GetComponent<TextMeshProUGUI>() is TextMeshProUGUI text ? $"\"{text.text}\"" : null,
+                string.Join(" ", obj.GetComponent<Animator>()?.flags.Where(f => f.Value).Select(f => f.Key) ?? []),
+                rotation.Equals(default(Vector3)) ? null : "rotation " + rotation
+            };
+            Console.WriteLine(string.Join(", ", parts.Where(p => $"{p}" != "")));
         }
     }
 
@@ -139,7 +131,8 @@ public static class Program
         }
 
         var panel = new GameObject("LevelPanel").AddComponent<iTweenFadeOn>();
-        panel.ChildObject = new GameObject("Board", typeof(RectTransform));
+        panel.ChildObject = new GameObject("Board");
+        panel.ChildObject.AddComponent<RectTransform>();
         panel.text = panel.ChildObject.AddComponent<TextMeshProUGUI>();
         panel.gameObject.SetActive(false);
         Button("Play", panel.gameObject, panel.LevelName);
@@ -166,21 +159,18 @@ public static class Program
     static void BuildLevel()
     {
         Buttons.Clear();
-        var player = new GameObject("Player", typeof(SphereCollider)) { tag = "Player" };
+        var player = new GameObject("Player") { tag = "Player" };
+        player.AddComponent<SphereCollider>();
         player.AddComponent<PlayerCoinTouch>().ClickSound = new AudioClip { name = "Click" };
         var movement = player.AddComponent<CharacterMovement>();
-        movement.Anim = new Animator[4];
-        for (int i = 0; i < 4; i++)
-        {
-            movement.Anim[i] = new GameObject("Character" + (i + 1)).AddComponent<Animator>();
-        }
+        movement.Anim = Enumerable.Range(1, 4).Select(i => new GameObject("Character" + i).AddComponent<Animator>()).ToArray();
         for (int i = 1; i <= 3; i++)
         {
-            new GameObject("Coin" + i, typeof(SphereCollider)) { tag = "Coin" };
+            new GameObject("Coin" + i) { tag = "Coin" }.AddComponent<SphereCollider>();
         }
 
-        var gun = new GameObject("MiniGun", typeof(SphereCollider)).AddComponent<GunChangeForTenSecs>();
-        gun.Collider = gun.GetComponent<SphereCollider>();
+        var gun = new GameObject("MiniGun").AddComponent<GunChangeForTenSecs>();
+        gun.Collider = gun.gameObject.AddComponent<SphereCollider>();
         gun.PlayerGunChange = movement;
         gun.AllUselessObjects = new[] { new GameObject("MiniGunModel") };
 

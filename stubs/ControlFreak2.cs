@@ -6,15 +6,9 @@ namespace ControlFreak2;
 
 public static class CF2Input
 {
-    static readonly Dictionary<KeyCode, int> pressedInFrame = new Dictionary<KeyCode, int>();
+    static readonly Dictionary<KeyCode, int> pressedInFrame = new();
 
-    public static void Press(KeyCode key)
-    {
-        pressedInFrame[key] = Time.frameCount;
-    }
+    public static void Press(KeyCode key) => pressedInFrame[key] = Time.frameCount;
 
-    public static bool GetKeyDown(KeyCode key)
-    {
-        return pressedInFrame.TryGetValue(key, out int frame) && frame == Time.frameCount;
-    }
+    public static bool GetKeyDown(KeyCode key) => pressedInFrame.TryGetValue(key, out int frame) && frame == Time.frameCount;
 }

@@ -7,20 +7,10 @@ public class MNFeaturePreview : MonoBehaviour
 {
 }
 
-public class MNRateUsPopup
+public class MNRateUsPopup(string title, string message, string rate, string decline, string remind)
 {
-    readonly string title, message, rate, decline, remind;
     string appleId, androidAppUrl;
     Action onRate, onDecline, onRemind, onDismiss;
-
-    public MNRateUsPopup(string title, string message, string rate, string decline, string remind)
-    {
-        this.title = title;
-        this.message = message;
-        this.rate = rate;
-        this.decline = decline;
-        this.remind = remind;
-    }
 
     public void SetAppleId(string id) => appleId = id;
     public void SetAndroidAppUrl(string url) => androidAppUrl = url;
@@ -37,19 +27,7 @@ public class MNRateUsPopup
         if (answer == rate)
         {
             Debug.Log($"Opening the store: {androidAppUrl} (App Store id {appleId})");
-            onRate?.Invoke();
         }
-        else if (answer == decline)
-        {
-            onDecline?.Invoke();
-        }
-        else if (answer == remind)
-        {
-            onRemind?.Invoke();
-        }
-        else
-        {
-            onDismiss?.Invoke();
-        }
+        (answer == rate ? onRate : answer == decline ? onDecline : answer == remind ? onRemind : onDismiss)?.Invoke();
     }
 }

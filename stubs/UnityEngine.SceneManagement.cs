@@ -7,7 +7,7 @@ namespace UnityEngine.SceneManagement;
 public static class SceneManager
 {
     // Filled by the host, in place of the build settings' scene list
-    public static readonly Dictionary<string, Action> Builders = new Dictionary<string, Action>();
+    public static readonly Dictionary<string, Action> Builders = new();
 
     public static void LoadScene(string sceneName)
     {

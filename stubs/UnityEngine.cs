@@ -1,6 +1,5 @@
-// Stand-in for the Unity engine: only what the scripts and the start call. It holds one scene of
-// objects, plays frames on a fixed 1/60 s clock and runs timers on game time; there is no renderer,
-// physics or sound.
+// Stand-in for the Unity engine, with only what the scripts and the start call: one scene of
+// objects, frames on a 1/60 s clock and timers on game time; no renderer, physics or sound.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -23,23 +22,15 @@ public struct Vector3
 
 public struct Quaternion
 {
-    // Kept as Euler angles: nothing here composes rotations
+    // As Euler angles: nothing here composes rotations
     public Vector3 eulerAngles;
 
     public static Quaternion Euler(float x, float y, float z) => new Quaternion { eulerAngles = new Vector3 { x = x, y = y, z = z } };
 }
 
-public struct Color
+public struct Color(float r, float g, float b, float a = 1)
 {
-    public float r, g, b, a;
-
-    public Color(float r, float g, float b, float a = 1)
-    {
-        this.r = r;
-        this.g = g;
-        this.b = b;
-        this.a = a;
-    }
+    public float r = r, g = g, b = b, a = a;
 
     public static Color white => new Color(1, 1, 1);
     public static Color gray => new Color(0.5f, 0.5f, 0.5f);
@@ -47,14 +38,9 @@ public struct Color
     public override string ToString() => $"RGBA({r * 255:0}, {g * 255:0}, {b * 255:0}, {a * 255:0})";
 }
 
-public struct Color32
+public struct Color32(byte r, byte g, byte b, byte a)
 {
-    Color color;
-
-    public Color32(byte r, byte g, byte b, byte a)
-    {
-        color = new Color(r / 255f, g / 255f, b / 255f, a / 255f);
-    }
+    Color color = new Color(r / 255f, g / 255f, b / 255f, a / 255f);
 
     public static implicit operator Color(Color32 c) => c.color;
 }
@@ -84,7 +70,7 @@ public static class PlayerPrefs
 
     static Dictionary<string, string> Values => values ??= File.Exists(FileName)
         ? File.ReadAllLines(FileName).Select(l => l.Split('=', 2)).ToDictionary(p => p[0], p => p[1])
-        : new Dictionary<string, string>();
+        : new();
 
     public static int GetInt(string key, int defaultValue = 0) => Values.TryGetValue(key, out string v) && int.TryParse(v, out int i) ? i : defaultValue;
     public static void SetInt(string key, int value) => Values[key] = value.ToString();
@@ -136,7 +122,7 @@ public static class AudioSource
 public class Animator : Component
 {
     public string playing;
-    public readonly Dictionary<string, bool> flags = new Dictionary<string, bool>();
+    public readonly Dictionary<string, bool> flags = new();
 
     public void Play(string stateName, int layer) => playing = stateName;
     public void SetBool(string name, bool value) => flags[name] = value;
@@ -155,37 +141,24 @@ public class MonoBehaviour : Component
 
     public void Invoke(string methodName, float time) => Engine.After(time, gameObject, () => Send(methodName));
 
-    public static void Destroy(GameObject obj, float t = 0)
-    {
-        if (t > 0)
-        {
-            Engine.After(t, obj, () => Destroy(obj));
-        }
-        else
-        {
-            Engine.Objects.Remove(obj);
-        }
-    }
+    // As in the engine, the object goes at the end of the frame at the soonest
+    public static void Destroy(GameObject obj, float t = 0) => Engine.After(t, obj, () => Engine.Objects.Remove(obj));
 }
 
 public class GameObject
 {
     public string name, tag = "Untagged";
-    public Transform transform;
     public bool activeSelf { get; private set; } = true;
-    readonly List<Component> components = new List<Component>();
+    readonly List<Component> components = new();
 
-    // A Transform type among the components, such as RectTransform, becomes the transform
-    public GameObject(string name, params Type[] components)
+    public GameObject(string name)
     {
         this.name = name;
-        foreach (Type type in components)
-        {
-            Add((Component)Activator.CreateInstance(type));
-        }
-        transform = GetComponent<Transform>() ?? (Transform)Add(new Transform());
         Engine.Objects.Add(this);
     }
+
+    // A RectTransform added before this is first read is the transform
+    public Transform transform => GetComponent<Transform>() ?? AddComponent<Transform>();
 
     public void SetActive(bool value)
     {
@@ -199,11 +172,9 @@ public class GameObject
 
     public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
     public T[] GetComponents<T>() => components.OfType<T>().ToArray();
-    public T AddComponent<T>() where T : Component, new() => (T)Add(new T());
-
-    Component Add(Component component)
+    public T AddComponent<T>() where T : Component, new()
     {
-        component.gameObject = this;
+        var component = new T { gameObject = this };
         components.Add(component);
         return component;
     }
@@ -215,8 +186,8 @@ public class GameObject
 // The host's side: the scene's objects, the frame loop, timers and touches
 public static class Engine
 {
-    public static readonly List<GameObject> Objects = new List<GameObject>();
-    static readonly List<(float Due, GameObject Owner, Action Run)> timers = new List<(float, GameObject, Action)>();
+    public static readonly List<GameObject> Objects = new();
+    static readonly List<(float Due, GameObject Owner, Action Run)> timers = new();
 
     internal static void After(float seconds, GameObject owner, Action run) => timers.Add((Time.time + seconds, owner, run));
 
