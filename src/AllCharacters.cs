@@ -20,8 +20,6 @@ public class AllCharacters : MonoBehaviour
         // would then throw.
         CloseGold = CloseGoldErrorObject.GetComponent<CloseGoldErrorPanel>();
 
-        int selectedCharacter = PlayerPrefs.GetInt("PlayerCharacter", 0);
-
         // A stored value outside 0 to 3 matches no branch, so no image is highlighted and all keep
         // their editor colors.
         if (PlayerPrefs.GetInt("PlayerCharacter", 0) == 0)
