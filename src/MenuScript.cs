@@ -29,9 +29,8 @@ public class MenuScript : MonoBehaviour
             plane.SetActive(false);
         }
         // The saved index is used unchecked; a value of Scenes.Length or more throws here.
-        int sceneCount = PlayerPrefs.GetInt("SceneCount", 0);
-        SceneCount = sceneCount;
-        Scenes[sceneCount].SetActive(true);
+        SceneCount = PlayerPrefs.GetInt("SceneCount", 0);
+        Scenes[SceneCount].SetActive(true);
     }
 
     // Update is called once per frame
